@@ -44,7 +44,7 @@ namespace VVVV.Nodes
 			//ExcelFilePath
 			if (xlread[0] == true)
 			{
-				string xlfilepath = "C:\\Users\\someuser\\Google Drive\\Projects\\VVVV\\WIP\\00_ExcelFile\\01_ExcelFile.xlsx";
+				string xlfilepath = xlwb[0];
 				
 				//Excel application
 				Application xlApp = new ApplicationClass();
@@ -58,7 +58,7 @@ namespace VVVV.Nodes
 				
 				for (int i = 0; i < SpreadMax; i++)
 				{
-					FOutput[i] = xlworksheet.Cells[rowsin[0], clmnsin[0]].ToString();
+					FOutput[i] = xlworksheet.Cells[rowsin[i], clmnsin[i]].Text;
 				}
 			}
 		}

@@ -1,9 +1,6 @@
 using System.ComponentModel.Composition;
-using VVVV.PluginInterfaces.V1;
 using VVVV.PluginInterfaces.V2;
 using VVVV.Core.Logging;
-using VVVV.Utils.VColor;
-using VVVV.Utils.VMath;
 
 
 namespace VVVV.Nodes
