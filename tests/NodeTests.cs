@@ -40,9 +40,9 @@ public class NodeTests
     }
 
     [Fact]
-    public void ValueExcelReader1_ReadsTheActiveSheet()
+    public void ValueExcelReader1_ReadsTheSheetNotTheActiveOne()
     {
-        Assert.Equal(new[] { "212", "222" }, Host.Run("ValueExcelReader1", WorkbookPin(2), "Sheet=1", "Row=1,2", "Clmn=2", "Read=true"));
+        Assert.Equal(new[] { "112", "122" }, Host.Run("ValueExcelReader1", WorkbookPin(2), "Sheet=1", "Row=1,2", "Clmn=2", "Read=true"));
     }
 
     [Theory]

@@ -54,7 +54,7 @@ namespace VVVV.Nodes
                     Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Type.Missing);
 				
 				//Excell worksheet
-				Worksheet xlworksheet = (Worksheet)xlWorkBook.ActiveSheet;
+				Worksheet xlworksheet = (Worksheet)xlWorkBook.Worksheets[xlsheet[0]];
 				
 				for (int i = 0; i < SpreadMax; i++)
 				{

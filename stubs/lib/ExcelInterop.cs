@@ -1,5 +1,4 @@
 // Stand-in for Excel's interop, since Excel can't run here: it reads the workbook with ClosedXML.
-using System.Linq;
 using ClosedXML.Excel;
 
 namespace Microsoft.Office.Interop.Excel
@@ -13,17 +12,18 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Workbooks
     {
-        public Workbook Open(string Filename, params object[] options)
-        {
-            var book = new XLWorkbook(Filename);
-            var sheet = book.Worksheets.FirstOrDefault(s => s.TabActive) ?? book.Worksheet(1);
-            return new Workbook { ActiveSheet = new Worksheet { Cells = new Range { range = sheet.AsRange() } } };
-        }
+        public Workbook Open(string Filename, params object[] options) => new Workbook { Worksheets = new Sheets { book = new XLWorkbook(Filename) } };
     }
 
     public class Workbook
     {
-        public object ActiveSheet { get; internal set; }
+        public Sheets Worksheets { get; internal set; }
+    }
+
+    public class Sheets
+    {
+        internal XLWorkbook book;
+        public object this[object Index] => new Worksheet { Cells = new Range { range = book.Worksheet((int)Index).AsRange() } };
     }
 
     public class Worksheet
