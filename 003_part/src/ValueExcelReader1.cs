@@ -28,22 +28,21 @@ namespace VVVV.Nodes
             FOutput.SliceCount = SpreadMax;
 
             var path = xlfile[0];
-            var tobiread = xlread[0];
 
-            if (tobiread)
+            if (xlread[0])
             {
                 var sheet = xlsheet[0];
 
-                var rowForTask = new int[SpreadMax];
-                var colmForTask = new int[SpreadMax];
+                var rows = new int[SpreadMax];
+                var clmns = new int[SpreadMax];
 
                 for (var i = 0; i < SpreadMax; i++)
                 {
-                    rowForTask[i] = row[i % row.SliceCount];
-                    colmForTask[i] = clmn[i % clmn.SliceCount];
+                    rows[i] = row[i % row.SliceCount];
+                    clmns[i] = clmn[i % clmn.SliceCount];
                 }
 
-                var result = ReadXlClass.ReadXl(path, sheet, rowForTask, colmForTask, SpreadMax);
+                var result = ReadXlClass.ReadXl(path, sheet, rows, clmns, SpreadMax);
 
                 for (var j = 0; j < SpreadMax; j++)
                 {
