@@ -55,10 +55,10 @@ namespace VVVV.Nodes
 				   clmns[i] =  clmn[i%clmn.SliceCount];
 				}
 
-				var tst	= XLreader.ReadXlClass.ReadXl (file, hoja, rows, clmns, SpreadMax);
+				var result	= XLreader.ReadXlClass.ReadXl (file, hoja, rows, clmns, SpreadMax);
 				for(int z=0; z<SpreadMax; z++)
 				{
-				FOutput[z] = tst[z];
+				FOutput[z] = result[z];
 				}
 			}
 			
